@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace Cluster.Clust
+{
+    /// <summary>
+    /// 随机森林预测
+    /// </summary>
+    public partial class FormRF_Predict : Form
+    {
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public FormRF_Predict()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 设置分类文件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button_feilei_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            // The filter lists CSV files first and all files second.
+            fileDialog.Filter = "数据文件|*.csv|所有文件|*.*";
+            if (fileDialog.ShowDialog() == DialogResult.OK)
+            {
+                textBox_fenlei.Text = fileDialog.FileName;
+            }
+        }
+
+        /// <summary>
+        /// 设置模型文件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Filter = "数据文件|*.pkl";
+            if (fileDialog.ShowDialog() == DialogResult.OK)
+            {
+                textBox_moxing.Text = fileDialog.FileName;
+            }
+        }
+
+        /// <summary>
+        /// 设置分类结果
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button2_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog fileDialog = new SaveFileDialog();
+            fileDialog.Filter = "数据文件|*.csv";
+            if (fileDialog.ShowDialog() == DialogResult.OK)
+            {
+                textBox_jieguo.Text = fileDialog.FileName;
+            }
+        }
+
+        /// <summary>
+        /// 计算
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button_cal_Click(object sender, EventArgs e)
+        {
+            // This builds the same command as RF_Py.Predict but shows the output in a message box
+            // instead of returning it.
+            Process p = new Process();
+            p.StartInfo.FileName = "python";
+            string aargs = $@"""{FilePaths.PyPath}\predict_rf.py"" ";
+            // Each path is wrapped in quotes so that paths with spaces reach the script as one
+            // argument; a path holding a quote character would break the command line.
+            aargs += $@"""{textBox_fenlei.Text}"" ";
+            aargs += $@"""{textBox_moxing.Text}"" ";
+            aargs += $@"""{textBox_jieguo.Text}""";
+            p.StartInfo.Arguments = aargs;
+            p.StartInfo.CreateNoWindow = true;
+            p.StartInfo.UseShellExecute = false;
+            p.StartInfo.RedirectStandardOutput = true;
+            p.StartInfo.RedirectStandardError = true;
+            p.Start();
+            // Reading to the end blocks the UI thread until the script exits, so the window stops
+            // responding for the whole run.
+            string result = p.StandardOutput.ReadToEnd();
+            result += p.StandardError.ReadToEnd();
+            // Output from both streams is shown as is; an empty box means the script printed
+            // nothing, not that it succeeded.
+            MessageBox.Show(result, "提示");
+        }
+    }
+}
