@@ -29,9 +29,7 @@ namespace Cluster.Common
             StringBuilder stringBuilder = new StringBuilder((count * maxValue.ToString().Trim().Length));
             for (int i = 0; i <= count - 1; i++)
             {
-                // Random.Next excludes its upper bound here, so the first draw never hits
-                // maxValue, while redraws can.
-                int num = rd.Next(minValue, maxValue);
+                int num = rd.Next(minValue, maxValue + 1);
                 // Repeats are found by searching the string of "#n#" entries, which keeps the
                 // numbers distinct; each check costs time that grows with how many are already
                 // drawn.

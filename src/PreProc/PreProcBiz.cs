@@ -16,7 +16,7 @@ namespace Cluster.PreProc
         /// <param name="percent"></param>
         internal static void Sparse(string inFile, string outFile, int skip, double percent)
         {
-
+            SparseHelper.Sparse(inFile, outFile, skip, percent);
         }
     }
 }
