@@ -74,7 +74,7 @@ namespace Cluster.Clust
             // instead of returning it.
             Process p = new Process();
             p.StartInfo.FileName = "python";
-            string aargs = $@"""{FilePaths.PyPath}\predict_rf.py"" ";
+            string aargs = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
             // Each path is wrapped in quotes so that paths with spaces reach the script as one
             // argument; a path holding a quote character would break the command line.
             aargs += $@"""{textBox_fenlei.Text}"" ";

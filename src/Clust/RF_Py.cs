@@ -32,7 +32,7 @@ namespace Cluster.Clust
             Process p = new Process();
             // "python" must resolve through PATH; if it does not, Start throws.
             p.StartInfo.FileName = @"python";
-            string aargs = $@"""{pyPath}\k-means.py"" ";
+            string aargs = $@"""{pyPath}/k-means.py"" ";
             aargs += $@"""{infile}"" ";
             aargs += $@"{n_clusters} ";
             aargs += $@"{n_init} ";
@@ -75,7 +75,7 @@ namespace Cluster.Clust
             RfTrainArgs rt = RfTrainArgs.Default;
             Process p = new Process();
             p.StartInfo.FileName = "python";
-            string aargs = $@"""{pyPath}\train_rf.py"" ";
+            string aargs = $@"""{pyPath}/train_rf.py"" ";
             aargs += $@"""{trainFile}"" ";
             aargs += $@"""{testFile}"" ";
             // The argument order here must match the positions train_rf.py reads; string fields
@@ -113,7 +113,7 @@ namespace Cluster.Clust
             p.StartInfo.FileName = "python";
             // Unlike the two methods above, this one takes its script folder from FilePaths.PyPath
             // rather than the startup path.
-            string aargs = $@"""{FilePaths.PyPath}\predict_rf.py"" ";
+            string aargs = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
             aargs += $@"""{srcFile}"" ";
             aargs += $@"""{modelFile}"" ";
             aargs += $@"""{resultFile}""";
