@@ -9,7 +9,7 @@ namespace TextFileIO.IO
     public static class TextFileReader
     {
         /// <summary>
-        /// 读取逗号分隔的文本文件，跳过首行，空行不计
+        /// 读取逗号分隔的文本文件，跳过前 skip 行，空行不计
         /// </summary>
         /// <param name="file">文件</param>
         /// <param name="skip">需要跳过的首行数</param>
