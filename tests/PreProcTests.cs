@@ -70,11 +70,12 @@ namespace Cluster.Tests
             string outFile = Path.Combine(dir, "out.csv");
 
             SampleHelper.Enlarge(inFile, outFile, true, 3, 0);
-            var rows = Rows(outFile).Select(l => l.Split(',')).ToList();
+            var lines = Rows(outFile);
+            var rows = lines.Select(l => l.Split(',')).ToList();
             Assert.Equal(12, rows.Count);
-            Assert.Equal(new[] { "0,1", "0,3" }, rows.Take(2).Select(r => string.Join(",", r)));
+            Assert.Equal(new[] { "0,1", "0,3" }, lines.Take(2));
             Assert.All(rows.Skip(2).Take(4), r => Assert.Equal("0", r[0]));
-            Assert.Equal(new[] { "1,10", "1,14" }, rows.Skip(6).Take(2).Select(r => string.Join(",", r)));
+            Assert.Equal(new[] { "1,10", "1,14" }, lines.Skip(6).Take(2));
             float[] originals = { 1, 1, 3, 3, 10, 10, 14, 14 }, stds = { 1, 1, 1, 1, 2, 2, 2, 2 };
             var copies = rows.Skip(2).Take(4).Concat(rows.Skip(8)).Select(r => float.Parse(r[1])).ToList();
             for (int i = 0; i < 8; i++)
@@ -83,10 +84,10 @@ namespace Cluster.Tests
             // 无类别列时全部为类 "0"
             string plain = Write("plain.csv", new[] { "v", "1", "3" });
             SampleHelper.Enlarge(plain, outFile, false, 2, 1);
-            rows = Rows(outFile).Select(l => l.Split(',')).ToList();
-            Assert.Equal(new[] { "0,1", "0,3" }, rows.Take(2).Select(r => string.Join(",", r)));
-            Assert.Equal(4, rows.Count);
-            Assert.All(rows.Skip(2), r => Assert.InRange(float.Parse(r[1]), 0f - 1e-4f, 4f + 1e-4f));
+            lines = Rows(outFile);
+            Assert.Equal(new[] { "0,1", "0,3" }, lines.Take(2));
+            Assert.Equal(4, lines.Count);
+            Assert.All(lines.Skip(2), l => Assert.InRange(float.Parse(l.Split(',')[1]), 0f - 1e-4f, 4f + 1e-4f));
         }
 
         [Fact]
