@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Cluster.Clust;
 using Xunit;
@@ -40,6 +41,25 @@ namespace Cluster.Tests
             Assert.Single(rows.Take(3).Select(r => r[1]).Distinct());
             Assert.Single(rows.Skip(3).Select(r => r[1]).Distinct());
             Assert.NotEqual(rows[0][1], rows[3][1]);
+        }
+
+        [Fact]
+        public async Task K_Means_FinishesWhenScriptWritesMuchToStderr()
+        {
+            // python -v 在 stderr 上报告每个导入的模块，远超管道缓冲区
+            string inFile = Write("in.csv", "a,1", "b,1.1", "c,20");
+            string outFile = Path.Combine(dir, "out.csv");
+            Environment.SetEnvironmentVariable("PYTHONVERBOSE", "1");
+            try
+            {
+                var run = Task.Run(() => RF_Py.K_Means(inFile, 2, 10, 100, 0.0001f, outFile, 1, false));
+                Assert.Same(run, await Task.WhenAny(run, Task.Delay(TimeSpan.FromSeconds(60))));
+                Assert.Equal(3, File.ReadAllLines(outFile).Length);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PYTHONVERBOSE", null);
+            }
         }
 
         [Fact]

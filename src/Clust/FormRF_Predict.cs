@@ -88,8 +88,9 @@ namespace Cluster.Clust
             p.Start();
             // Reading to the end blocks the UI thread until the script exits, so the window stops
             // responding for the whole run.
+            var err = p.StandardError.ReadToEndAsync();
             string result = p.StandardOutput.ReadToEnd();
-            result += p.StandardError.ReadToEnd();
+            result += err.Result;
             // Output from both streams is shown as is; an empty box means the script printed
             // nothing, not that it succeeded.
             MessageBox.Show(result, "提示");

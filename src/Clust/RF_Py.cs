@@ -52,10 +52,11 @@ namespace Cluster.Clust
             p.StartInfo.RedirectStandardOutput = true;
             p.StartInfo.RedirectStandardError = true;
             p.Start();
-            // All of stdout is read before stderr, so a script that fills the stderr pipe first
-            // can block both processes.
+            // stderr is read in the background while stdout is read, so a script that fills the
+            // stderr pipe first cannot block both processes.
+            var err = p.StandardError.ReadToEndAsync();
             string result = p.StandardOutput.ReadToEnd();
-            result += p.StandardError.ReadToEnd();
+            result += err.Result;
             // The returned text mixes stdout followed by stderr; exit codes are not checked, so a
             // failure is visible only in that text.
             return (result);
@@ -95,8 +96,9 @@ namespace Cluster.Clust
             p.StartInfo.RedirectStandardOutput = true;
             p.StartInfo.RedirectStandardError = true;
             p.Start();
+            var err = p.StandardError.ReadToEndAsync();
             string result = p.StandardOutput.ReadToEnd();
-            result += p.StandardError.ReadToEnd();
+            result += err.Result;
             return (result);
         }
 
@@ -123,8 +125,9 @@ namespace Cluster.Clust
             p.StartInfo.RedirectStandardOutput = true;
             p.StartInfo.RedirectStandardError = true;
             p.Start();
+            var err = p.StandardError.ReadToEndAsync();
             string result = p.StandardOutput.ReadToEnd();
-            result += p.StandardError.ReadToEnd();
+            result += err.Result;
             return (result);
         }
     }
