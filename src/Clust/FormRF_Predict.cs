@@ -72,7 +72,7 @@ namespace Cluster.Clust
         {
             // This builds the same command as RF_Py.Predict but shows the output in a message box
             // instead of returning it.
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo.FileName = "python";
             string aargs = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
             // Each path is wrapped in quotes so that paths with spaces reach the script as one

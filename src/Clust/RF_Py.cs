@@ -29,7 +29,7 @@ namespace Cluster.Clust
         {
             // The title flag is passed as the text "0" or "None" for the script to read.
             string strTitle = hasTitle ? "0" : "None";
-            Process p = new Process();
+            using Process p = new Process();
             // "python" must resolve through PATH; if it does not, Start throws.
             p.StartInfo.FileName = @"python";
             string aargs = $@"""{pyPath}/k-means.py"" ";
@@ -74,7 +74,7 @@ namespace Cluster.Clust
             // Training always uses the default parameters; no caller-supplied values reach the
             // script.
             RfTrainArgs rt = RfTrainArgs.Default;
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo.FileName = "python";
             string aargs = $@"""{pyPath}/train_rf.py"" ";
             aargs += $@"""{trainFile}"" ";
@@ -111,7 +111,7 @@ namespace Cluster.Clust
         /// <returns></returns>
         public static string Predict(string srcFile, string modelFile, string resultFile)
         {
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo.FileName = "python";
             // Unlike the two methods above, this one takes its script folder from FilePaths.PyPath
             // rather than the startup path.

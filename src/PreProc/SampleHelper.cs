@@ -108,7 +108,7 @@ namespace Cluster.PreProc
             {
                 return;
             }
-            StreamWriter sw = new StreamWriter(outFile);
+            using StreamWriter sw = new StreamWriter(outFile);
             foreach (var ret in Rets)
             {
                 // The full form is written here, so the name column is kept in the output.
@@ -195,7 +195,7 @@ namespace Cluster.PreProc
             {
                 return;
             }
-            StreamWriter sw = new StreamWriter(outFile);
+            using StreamWriter sw = new StreamWriter(outFile);
             foreach (var ret in Rets)
             {
                 // The short form drops the name, leaving the key followed by the values.

@@ -57,7 +57,7 @@ namespace Cluster.PreProc
         {
             // Sorting makes the output keep the input row order rather than the draw order.
             rowNos.Sort();
-            StreamWriter sw = new StreamWriter(outFile);
+            using StreamWriter sw = new StreamWriter(outFile);
             foreach (int rowNo in rowNos)
             {
                 string[] arr = Lines[rowNo];
