@@ -304,7 +304,7 @@ namespace Cluster.PreProc
             #region 接口
             public int CompareTo(object obj)
             {
-                return Key.CompareTo(obj);
+                return Key.CompareTo((obj as Attr)?.Key);
             }
             #endregion
             /// <summary>
