@@ -93,14 +93,15 @@ namespace Cluster.Tests
         [Fact]
         public void EnlargeWithColName_UsesMultiplePerClassAndNamesCopies()
         {
-            string inFile = Write("in.csv", new[] { "name,class,v", "a,0,1", "b,0,3", "c,1,10", "d,1,14", "e,2,5", "f,2,7" });
+            // 如文档所举 [2,3]：1# 为 2 组、2# 为 3 组
+            string inFile = Write("in.csv", new[] { "name,class,v", "c,1,10", "d,1,14", "e,2,5", "f,2,7" });
             string outFile = Path.Combine(dir, "out.csv");
 
-            SampleHelper.EnlargeWithColName(inFile, outFile, new List<int> { 1, 2, 3 }, 1);
+            SampleHelper.EnlargeWithColName(inFile, outFile, new List<int> { 2, 3 }, 1);
             var rows = Rows(outFile).Select(l => l.Split(',')).ToList();
 
-            Assert.Equal(new[] { "a", "b", "c", "d", "c_1", "d_1", "e", "f", "e_1", "e_2", "f_1", "f_2" }, rows.Select(r => r[0]));
-            Assert.Equal(new[] { "0", "0", "1", "1", "1", "1", "2", "2", "2", "2", "2", "2" }, rows.Select(r => r[1]));
+            Assert.Equal(new[] { "c", "d", "c_1", "d_1", "e", "f", "e_1", "e_2", "f_1", "f_2" }, rows.Select(r => r[0]));
+            Assert.Equal(new[] { "1", "1", "1", "1", "2", "2", "2", "2", "2", "2" }, rows.Select(r => r[1]));
             AssertCopiesWithinStd(rows, 2, new Dictionary<string, float> { ["1"] = 2, ["2"] = 1 });
         }
 

@@ -87,16 +87,15 @@ namespace Cluster.PreProc
                 }
                 if (keyAttrs.Count == 0)
                     continue;
-                // Only keys "0", "1" and "2" take a multiple from the list, which must then have
-                // at least that many entries; any other key keeps a multiple of 1 and gets no
-                // copies.
+                // As documented above, class "1" takes the first multiple and "2" the second; a key
+                // "0" also takes the first; any other key keeps a multiple of 1 and gets no copies.
                 int multiple = 1;
                 if (string.Equals(key, "0"))
                     multiple = multiples[0];
                 if (string.Equals(key, "1"))
-                    multiple = multiples[1];
+                    multiple = multiples[0];
                 if (string.Equals(key, "2"))
-                    multiple = multiples[2] ;
+                    multiple = multiples[1] ;
                 List<Attr> rets = Enlarge(keyAttrs, dataColNum, multiple);
                 // Originals of a class are written first, followed by their noisy copies.
                 Rets.AddRange(keyAttrs);
