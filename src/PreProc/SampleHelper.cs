@@ -34,8 +34,7 @@ namespace Cluster.PreProc
 
             int lineNo = 0;
             int rowNum = Lines.Count;
-            // The first row sets the column count; a longer row would overrun Vals, and a shorter
-            // one that still has more than keyCol fields throws on the missing index.
+            // The first row sets the column count; a longer row's extra fields are ignored.
             int colNum = Lines[0].Length;
             List<Attr> attrs = new List<Attr>();
 
@@ -43,8 +42,9 @@ namespace Cluster.PreProc
             while(lineNo< rowNum)
             {
                 string[] arr = Lines[lineNo];
-                // Rows too short to hold any value are dropped without notice.
-                if (arr == null || arr.Length <= keyCol)
+                // Rows too short to hold any value, or shorter than the first row, are dropped
+                // without notice.
+                if (arr == null || arr.Length <= keyCol || arr.Length < colNum)
                 {
                     lineNo++;
                     continue;
@@ -144,7 +144,7 @@ namespace Cluster.PreProc
             while(lineNo< rowNum)
             {
                 string[] arr = Lines[lineNo];
-                if (arr == null || arr.Length <= keyCol)
+                if (arr == null || arr.Length <= keyCol || arr.Length < colNum)
                 {
                     lineNo++;
                     continue;
