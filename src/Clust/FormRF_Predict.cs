@@ -74,13 +74,13 @@ namespace Cluster.Clust
             // instead of returning it.
             using Process p = new Process();
             p.StartInfo.FileName = "python";
-            string aargs = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
+            string args = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
             // Each path is wrapped in quotes so that paths with spaces reach the script as one
             // argument; a path holding a quote character would break the command line.
-            aargs += $@"""{textBox_fenlei.Text}"" ";
-            aargs += $@"""{textBox_moxing.Text}"" ";
-            aargs += $@"""{textBox_jieguo.Text}""";
-            p.StartInfo.Arguments = aargs;
+            args += $@"""{textBox_fenlei.Text}"" ";
+            args += $@"""{textBox_moxing.Text}"" ";
+            args += $@"""{textBox_jieguo.Text}""";
+            p.StartInfo.Arguments = args;
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardOutput = true;

@@ -32,21 +32,21 @@ namespace Cluster.Clust
             using Process p = new Process();
             // "python" must resolve through PATH; if it does not, Start throws.
             p.StartInfo.FileName = @"python";
-            string aargs = $@"""{pyPath}/k-means.py"" ";
-            aargs += $@"""{infile}"" ";
-            aargs += $@"{n_clusters} ";
-            aargs += $@"{n_init} ";
-            aargs += $@"{max_iter} ";
+            string args = $@"""{pyPath}/k-means.py"" ";
+            args += $@"""{infile}"" ";
+            args += $@"{n_clusters} ";
+            args += $@"{n_init} ";
+            args += $@"{max_iter} ";
             // The fixed "None" sits where random_state goes in KMeanArgs, so the script's argument
             // positions must match this order.
-            aargs += $@"None ";
+            args += $@"None ";
             // The float is formatted with the current culture, so a comma decimal separator would
             // reach the script as "0,0001".
-            aargs += $@"{tol} ";
-            aargs += $@"""{outfile}"" ";
-            aargs += $@"{strTitle} ";
-            aargs += $@"{colNum}";
-            p.StartInfo.Arguments = aargs;
+            args += $@"{tol} ";
+            args += $@"""{outfile}"" ";
+            args += $@"{strTitle} ";
+            args += $@"{colNum}";
+            p.StartInfo.Arguments = args;
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardOutput = true;
@@ -76,21 +76,21 @@ namespace Cluster.Clust
             RfTrainArgs rt = RfTrainArgs.Default;
             using Process p = new Process();
             p.StartInfo.FileName = "python";
-            string aargs = $@"""{pyPath}/train_rf.py"" ";
-            aargs += $@"""{trainFile}"" ";
-            aargs += $@"""{testFile}"" ";
+            string args = $@"""{pyPath}/train_rf.py"" ";
+            args += $@"""{trainFile}"" ";
+            args += $@"""{testFile}"" ";
             // The argument order here must match the positions train_rf.py reads; string fields
             // carry "None" as a literal word.
-            aargs += $@"{rt.MaxFeatures} ";
-            aargs += $@"{rt.MaxDepth} ";
-            aargs += $@"{rt.MinSmpsSplit} ";
-            aargs += $@"{rt.MinLeafSmps} ";
-            aargs += $@"{rt.MinLeafWeight} ";
-            aargs += $@"{rt.MaxNodes} ";
-            aargs += $@"{rt.MinImpurity} ";
-            aargs += $@"{rt.TreeNum} ";
-            aargs += $@"""{resultFile}""";
-            p.StartInfo.Arguments = aargs;
+            args += $@"{rt.MaxFeatures} ";
+            args += $@"{rt.MaxDepth} ";
+            args += $@"{rt.MinSmpsSplit} ";
+            args += $@"{rt.MinLeafSmps} ";
+            args += $@"{rt.MinLeafWeight} ";
+            args += $@"{rt.MaxNodes} ";
+            args += $@"{rt.MinImpurity} ";
+            args += $@"{rt.TreeNum} ";
+            args += $@"""{resultFile}""";
+            p.StartInfo.Arguments = args;
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardOutput = true;
@@ -115,11 +115,11 @@ namespace Cluster.Clust
             p.StartInfo.FileName = "python";
             // Unlike the two methods above, this one takes its script folder from FilePaths.PyPath
             // rather than the startup path.
-            string aargs = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
-            aargs += $@"""{srcFile}"" ";
-            aargs += $@"""{modelFile}"" ";
-            aargs += $@"""{resultFile}""";
-            p.StartInfo.Arguments = aargs;
+            string args = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
+            args += $@"""{srcFile}"" ";
+            args += $@"""{modelFile}"" ";
+            args += $@"""{resultFile}""";
+            p.StartInfo.Arguments = args;
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardOutput = true;
