@@ -24,27 +24,27 @@ namespace Cluster.Clust
 
         private void InitializeComponent()
         {
-            this.button2 = new System.Windows.Forms.Button();
+            this.button_jieguo = new System.Windows.Forms.Button();
             this.textBox_jieguo = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.button_moxing = new System.Windows.Forms.Button();
             this.textBox_moxing = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.button_feilei = new System.Windows.Forms.Button();
+            this.button_fenlei = new System.Windows.Forms.Button();
             this.textBox_fenlei = new System.Windows.Forms.TextBox();
             this.label11 = new System.Windows.Forms.Label();
             this.button_cal = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // button2
+            // button_jieguo
             // 
-            this.button2.Location = new System.Drawing.Point(425, 94);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(75, 23);
-            this.button2.TabIndex = 47;
-            this.button2.Text = "浏览";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.button_jieguo.Location = new System.Drawing.Point(425, 94);
+            this.button_jieguo.Name = "button_jieguo";
+            this.button_jieguo.Size = new System.Drawing.Size(75, 23);
+            this.button_jieguo.TabIndex = 47;
+            this.button_jieguo.Text = "浏览";
+            this.button_jieguo.UseVisualStyleBackColor = true;
+            this.button_jieguo.Click += new System.EventHandler(this.button_jieguo_Click);
             // 
             // textBox_jieguo
             // 
@@ -63,15 +63,15 @@ namespace Cluster.Clust
             this.label1.TabIndex = 45;
             this.label1.Text = "分类数据";
             // 
-            // button1
+            // button_moxing
             // 
-            this.button1.Location = new System.Drawing.Point(425, 63);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 44;
-            this.button1.Text = "浏览";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button_moxing.Location = new System.Drawing.Point(425, 63);
+            this.button_moxing.Name = "button_moxing";
+            this.button_moxing.Size = new System.Drawing.Size(75, 23);
+            this.button_moxing.TabIndex = 44;
+            this.button_moxing.Text = "浏览";
+            this.button_moxing.UseVisualStyleBackColor = true;
+            this.button_moxing.Click += new System.EventHandler(this.button_moxing_Click);
             // 
             // textBox_moxing
             // 
@@ -90,15 +90,15 @@ namespace Cluster.Clust
             this.label2.TabIndex = 42;
             this.label2.Text = "模型文件";
             // 
-            // button_feilei
+            // button_fenlei
             // 
-            this.button_feilei.Location = new System.Drawing.Point(425, 18);
-            this.button_feilei.Name = "button_feilei";
-            this.button_feilei.Size = new System.Drawing.Size(75, 23);
-            this.button_feilei.TabIndex = 41;
-            this.button_feilei.Text = "浏览";
-            this.button_feilei.UseVisualStyleBackColor = true;
-            this.button_feilei.Click += new System.EventHandler(this.button_feilei_Click);
+            this.button_fenlei.Location = new System.Drawing.Point(425, 18);
+            this.button_fenlei.Name = "button_fenlei";
+            this.button_fenlei.Size = new System.Drawing.Size(75, 23);
+            this.button_fenlei.TabIndex = 41;
+            this.button_fenlei.Text = "浏览";
+            this.button_fenlei.UseVisualStyleBackColor = true;
+            this.button_fenlei.Click += new System.EventHandler(this.button_fenlei_Click);
             // 
             // textBox_fenlei
             // 
@@ -132,13 +132,13 @@ namespace Cluster.Clust
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(528, 197);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.button_jieguo);
             this.Controls.Add(this.textBox_jieguo);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.button_moxing);
             this.Controls.Add(this.textBox_moxing);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.button_feilei);
+            this.Controls.Add(this.button_fenlei);
             this.Controls.Add(this.textBox_fenlei);
             this.Controls.Add(this.label11);
             this.Controls.Add(this.button_cal);
@@ -151,13 +151,13 @@ namespace Cluster.Clust
 
         #endregion
 
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button button_jieguo;
         private System.Windows.Forms.TextBox textBox_jieguo;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button_moxing;
         private System.Windows.Forms.TextBox textBox_moxing;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button button_feilei;
+        private System.Windows.Forms.Button button_fenlei;
         private System.Windows.Forms.TextBox textBox_fenlei;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Button button_cal;

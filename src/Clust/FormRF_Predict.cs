@@ -22,7 +22,7 @@ namespace Cluster.Clust
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button_feilei_Click(object sender, EventArgs e)
+        private void button_fenlei_Click(object sender, EventArgs e)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             // The filter lists CSV files first and all files second.
@@ -38,7 +38,7 @@ namespace Cluster.Clust
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void button_moxing_Click(object sender, EventArgs e)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             fileDialog.Filter = "数据文件|*.pkl";
@@ -53,7 +53,7 @@ namespace Cluster.Clust
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button2_Click(object sender, EventArgs e)
+        private void button_jieguo_Click(object sender, EventArgs e)
         {
             SaveFileDialog fileDialog = new SaveFileDialog();
             fileDialog.Filter = "数据文件|*.csv";
