@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Windows.Forms;
 
 namespace Cluster.Clust
 {
@@ -8,11 +7,6 @@ namespace Cluster.Clust
     /// </summary>
     public class RF_Py
     {
-        /// <summary>
-        /// The scripts are looked for next to the executable.
-        /// </summary>
-        private static string pyPath => Application.StartupPath;
-
         /// <summary>
         /// k-means算法
         /// </summary>
@@ -32,7 +26,7 @@ namespace Cluster.Clust
             using Process p = new Process();
             // "python" must resolve through PATH; if it does not, Start throws.
             p.StartInfo.FileName = @"python";
-            string args = $@"""{pyPath}/k-means.py"" ";
+            string args = $@"""{FilePaths.PyPath}/k-means.py"" ";
             args += $@"""{infile}"" ";
             args += $@"{n_clusters} ";
             args += $@"{n_init} ";
@@ -76,7 +70,7 @@ namespace Cluster.Clust
             RfTrainArgs rt = RfTrainArgs.Default;
             using Process p = new Process();
             p.StartInfo.FileName = "python";
-            string args = $@"""{pyPath}/train_rf.py"" ";
+            string args = $@"""{FilePaths.PyPath}/train_rf.py"" ";
             args += $@"""{trainFile}"" ";
             args += $@"""{testFile}"" ";
             // The argument order here must match the positions train_rf.py reads; string fields
@@ -113,8 +107,6 @@ namespace Cluster.Clust
         {
             using Process p = new Process();
             p.StartInfo.FileName = "python";
-            // Unlike the two methods above, this one takes its script folder from FilePaths.PyPath
-            // rather than the startup path.
             string args = $@"""{FilePaths.PyPath}/predict_rf.py"" ";
             args += $@"""{srcFile}"" ";
             args += $@"""{modelFile}"" ";
