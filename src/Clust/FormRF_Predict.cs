@@ -26,7 +26,7 @@ namespace Cluster.Clust
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             // The filter lists CSV files first and all files second.
-            fileDialog.Filter = "数据文件|*.csv|所有文件|*.*";
+            fileDialog.Filter = Properties.Resources.Filter_CSV_All;
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 textBox_fenlei.Text = fileDialog.FileName;
